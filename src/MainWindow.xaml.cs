@@ -124,10 +124,10 @@ namespace CrosshairManager
                 else
                     Console.WriteLine("Peanice!");
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
-                // Only IOException is reported here; other exceptions from File.Copy are not
-                // caught.
+                // I/O errors and denied access, such as a write-protected program folder, are
+                // reported here.
                 MessageBox.Show("Error copying file: " + ex.Message);
             }
         }
