@@ -57,13 +57,13 @@ namespace CrosshairManager
             if (!CrosshairPressed)
             {
                 // Handle file picking
-                OpenFileDialog folder_picker = new OpenFileDialog();
-                folder_picker.Filter = "Image files (*.jpg; *.jpeg; *.png; *.bmp)|*.jpg;*.jpeg;*.png;*.bmp|All files (*.*)|*.*";
+                OpenFileDialog fileDialog = new OpenFileDialog();
+                fileDialog.Filter = "Image files (*.jpg; *.jpeg; *.png; *.bmp)|*.jpg;*.jpeg;*.png;*.bmp|All files (*.*)|*.*";
 
-                folder_picker.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                fileDialog.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 // The overlay below is created whether or not a file was chosen; on cancel it
                 // stays open but shows no image.
-                var result = folder_picker.ShowDialog();
+                var result = fileDialog.ShowDialog();
 
                 // Show a crosshair picture
                 if (crosshairWindow == null)
@@ -88,7 +88,7 @@ namespace CrosshairManager
                 if (result == true && crosshairWindow != null) // Checks if user clicked ok (not cancel)
                 {
                     // Update the image path
-                    string imagePath = folder_picker.FileName;
+                    string imagePath = fileDialog.FileName;
                     var image = new BitmapImage(new Uri(imagePath));
                     // Reached only when this click created the overlay, because the else branch
                     // above nulls an existing one.
@@ -100,18 +100,18 @@ namespace CrosshairManager
         private void OpenNewCrosshair_Click(object sender, EventArgs e)
         {
             // Prompt the user to choose an image
-            OpenFileDialog folder_picker = new OpenFileDialog();
-            folder_picker.Filter = "Image files (*.jpg; *.jpeg; *.png; *.bmp)|*.jpg;*.jpeg;*.png;*.bmp|All files (*.*)|*.*";
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = "Image files (*.jpg; *.jpeg; *.png; *.bmp)|*.jpg;*.jpeg;*.png;*.bmp|All files (*.*)|*.*";
 
-            folder_picker.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+            fileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             // On cancel FileName is empty, and the length check below skips the copy.
-            folder_picker.ShowDialog();
+            fileDialog.ShowDialog();
 
             // Coby a crosshair to the application folder so that the application can read it
             String path = AppDomain.CurrentDomain.BaseDirectory;
 
             // Source and destination file paths
-            string sourceFilePath = folder_picker.FileName;
+            string sourceFilePath = fileDialog.FileName;
             // Only the file name is kept, so a file with the same name in the program folder is
             // overwritten.
             string destinationFilePath = Path.Combine(path, Path.GetFileName(sourceFilePath));
