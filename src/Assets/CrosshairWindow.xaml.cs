@@ -16,15 +16,11 @@ namespace CrosshairManager.Assets
         {
             InitializeComponent();
 
-            // Calculate the height and width of the CrosshairWindow
-            var height = SystemParameters.PrimaryScreenHeight;
             // Sized to the primary screen in device-independent units; with CenterScreen and
             // Stretch None, the image sits at the screen centre at its own size.
-            var width = SystemParameters.PrimaryScreenWidth;
-
             // Set it so the window overlays over fullscreen app, borderless windows
-            this.Height = height;
-            this.Width = width;
+            this.Height = SystemParameters.PrimaryScreenHeight;
+            this.Width = SystemParameters.PrimaryScreenWidth;
         }
 
         /// <summary>
@@ -42,8 +38,7 @@ namespace CrosshairManager.Assets
         {
             // Takes in a non-empty string path and 
             // Create a new BitmapImage and update the Image Source property
-            var image = new BitmapImage(new Uri(imagePath));
-            imageControl.Source = image;
+            imageControl.Source = new BitmapImage(new Uri(imagePath));
         }
     }
 }
