@@ -26,7 +26,7 @@ namespace CrosshairManager.Assets
         /// <summary>
         /// Raises CrosshairPlaced; MainWindow answers it with a message box.
         /// </summary>
-        private void PlaceCrosshairButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void PlaceCrosshairButton_Click(object sender, RoutedEventArgs e)
         {
             // Notify the subscribers of the event
 
